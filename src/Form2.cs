@@ -264,6 +264,7 @@ namespace 土地确权信息处理解决方案
                     int row = rownums[i];
                     //设置行高
                     wsDcgs.Cells.Range["A" + row].RowHeight = 40;
+                    wbDcxxgsb.Save();
                     continue;
                 }
             }
@@ -283,6 +284,22 @@ namespace 土地确权信息处理解决方案
         }
 
         /// <summary>
+        /// 打开Excel及所选的表格，取各表第一个工作表和已用行数
+        /// </summary>
+        private void InitExcel()
+        {
+            app = new Microsoft.Office.Interop.Excel.Application();
+            wbNhjcxxb = app.Workbooks.Open(nhjcxxb, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing);
+            wbCbdkxxb = app.Workbooks.Open(cbdkxxb, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing);
+            wbDcxxgsb = app.Workbooks.Open(dcmdgsb, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing);
+            wsNhjc = (Worksheet)wbNhjcxxb.Worksheets[1];
+            wsCbdk = (Worksheet)wbCbdkxxb.Worksheets[1];
+            wsDcgs = (Worksheet)wbDcxxgsb.Worksheets[1];
+            nhCount = wsNhjc.UsedRange.Rows.Count;
+            dkCount = wsCbdk.UsedRange.Rows.Count;
+        }
+
+        /// <summary>
         /// Workbooks are closed and Excel is quit before the COM references are released and
         /// nulled.
         /// </summary>
@@ -295,16 +312,19 @@ namespace 土地确权信息处理解决方案
             //关闭Excel
             app.Application.Quit();
             app.Quit();
-            //释放sheet表
-            Marshal.ReleaseComObject(wsNhjc);
-            Marshal.ReleaseComObject(wsCbdk);
-            Marshal.ReleaseComObject(wsDcgs);
-            //释放workbook 表
-            Marshal.ReleaseComObject(wbNhjcxxb);
-            Marshal.ReleaseComObject(wbCbdkxxb);
-            Marshal.ReleaseComObject(wbDcxxgsb);
-            //释放app
-            Marshal.ReleaseComObject(app);
+            if (Marshal.IsComObject(app))
+            {
+                //释放sheet表
+                Marshal.ReleaseComObject(wsNhjc);
+                Marshal.ReleaseComObject(wsCbdk);
+                Marshal.ReleaseComObject(wsDcgs);
+                //释放workbook 表
+                Marshal.ReleaseComObject(wbNhjcxxb);
+                Marshal.ReleaseComObject(wbCbdkxxb);
+                Marshal.ReleaseComObject(wbDcxxgsb);
+                //释放app
+                Marshal.ReleaseComObject(app);
+            }
             //赋空值
             wsNhjc = null;
             wsCbdk = null;

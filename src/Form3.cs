@@ -227,6 +227,23 @@ namespace 土地确权信息处理解决方案
         }
 
         /// <summary>
+        /// 打开Excel及所选的表格，取各表第一个工作表和已用行数
+        /// </summary>
+        private void InitExcel()
+        {
+            app = new Microsoft.Office.Interop.Excel.Application();
+            wbNhjcxxb = app.Workbooks.Open(nhjcxxb, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing);
+            wbJtcyxxb = app.Workbooks.Open(jtcyxxb, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing);
+            wbCbdkxxb = app.Workbooks.Open(cbdkxxb, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing);
+            wsNhjc = (Worksheet)wbNhjcxxb.Worksheets[1];
+            wsJtcy = (Worksheet)wbJtcyxxb.Worksheets[1];
+            wsCbdk = (Worksheet)wbCbdkxxb.Worksheets[1];
+            nhjcCount = wsNhjc.UsedRange.Rows.Count;
+            jtcyCount = wsJtcy.UsedRange.Rows.Count;
+            cbdkCount = wsCbdk.UsedRange.Rows.Count;
+        }
+
+        /// <summary>
         /// Workbooks close before Excel quits, and every COM reference is released so the Excel
         /// process can exit. All seven fields must be set when this runs.
         /// </summary>
@@ -240,13 +257,16 @@ namespace 土地确权信息处理解决方案
             app.Application.Quit();
             app.Quit();
 
-            Marshal.ReleaseComObject(wsNhjc);
-            Marshal.ReleaseComObject(wsJtcy);
-            Marshal.ReleaseComObject(wsCbdk);
-            Marshal.ReleaseComObject(wbNhjcxxb);
-            Marshal.ReleaseComObject(wbJtcyxxb);
-            Marshal.ReleaseComObject(wbCbdkxxb);
-            Marshal.ReleaseComObject(app);
+            if (Marshal.IsComObject(app))
+            {
+                Marshal.ReleaseComObject(wsNhjc);
+                Marshal.ReleaseComObject(wsJtcy);
+                Marshal.ReleaseComObject(wsCbdk);
+                Marshal.ReleaseComObject(wbNhjcxxb);
+                Marshal.ReleaseComObject(wbJtcyxxb);
+                Marshal.ReleaseComObject(wbCbdkxxb);
+                Marshal.ReleaseComObject(app);
+            }
             wsNhjc = null;
             wsJtcy = null;
             wsCbdk = null;

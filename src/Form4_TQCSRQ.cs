@@ -217,6 +217,17 @@ namespace 土地确权信息处理解决方案
         }
 
         /// <summary>
+        /// 打开Excel及所选的表格，取各表第一个工作表和已用行数
+        /// </summary>
+        private void InitExcel()
+        {
+            app = new Microsoft.Office.Interop.Excel.Application();
+            wbNhjcxxb = app.Workbooks.Open(nhjcxxb, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing);
+            wsNhjc = (Microsoft.Office.Interop.Excel.Worksheet)wbNhjcxxb.Worksheets[1];
+            nhjcCount = wsNhjc.UsedRange.Rows.Count;
+        }
+
+        /// <summary>
         /// 操作完毕关闭Excel
         /// </summary>
         private void Release()
@@ -227,9 +238,12 @@ namespace 土地确权信息处理解决方案
             app.Application.Quit();
             app.Quit();
             // Every COM reference is released and nulled so the Excel process can exit.
-            Marshal.ReleaseComObject(wsNhjc);
-            Marshal.ReleaseComObject(wbNhjcxxb);
-            Marshal.ReleaseComObject(app);
+            if (Marshal.IsComObject(app))
+            {
+                Marshal.ReleaseComObject(wsNhjc);
+                Marshal.ReleaseComObject(wbNhjcxxb);
+                Marshal.ReleaseComObject(app);
+            }
             wsNhjc = null;
             wbNhjcxxb = null;
             app = null;

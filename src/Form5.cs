@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using System.IO;
 using Microsoft.Office.Interop.Excel;
 using ESRI.ArcGIS;
-using ESRI.ArcGIS.SystemUI;
-using ESRI.ArcGIS.Geometry;
 using ESRI.ArcGIS.Geodatabase;
 using ESRI.ArcGIS.DataSourcesFile;
 
@@ -269,6 +267,7 @@ namespace 土地确权信息处理解决方案
                     featureDKT = fcDKT.NextFeature();
                     
                 }
+                wbCbdkxxb.Save();
                 // Excel is shut down before the summary box, so the process is gone while the user
                 // reads it.
                 Release();
@@ -276,6 +275,17 @@ namespace 土地确权信息处理解决方案
                 this.Close();
             }
             
+        }
+
+        /// <summary>
+        /// 打开Excel及所选的表格，取各表第一个工作表和已用行数
+        /// </summary>
+        private void InitExcel()
+        {
+            app = new Microsoft.Office.Interop.Excel.Application();
+            wbCbdkxxb = app.Workbooks.Open(dkbPath, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing);
+            wsCbdk = (Microsoft.Office.Interop.Excel.Worksheet)wbCbdkxxb.Worksheets[1];
+            cbdkCount = wsCbdk.UsedRange.Rows.Count;
         }
 
         private void Release()
@@ -287,9 +297,12 @@ namespace 土地确权信息处理解决方案
             app.Workbooks.Close();
             app.Application.Quit();
             app.Quit();
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(wsCbdk);
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(wbCbdkxxb);
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(app);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(app))
+            {
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(wsCbdk);
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(wbCbdkxxb);
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(app);
+            }
             wsCbdk = null;
             wbCbdkxxb = null;
             app = null;
