@@ -42,6 +42,26 @@ namespace 土地确权信息处理解决方案.Tests
             Assert.Equal(40, sheet.GetRow(6).HeightInPoints);
         }
 
+        [Fact]
+        public void AnEmptyContractAreaEndsTheFillWithItsMessageAndKeepsTheRowsBefore()
+        {
+            string nhjc = Harness.Book(folder, "nhjc.xlsx", new object[] { "姓名" }, new object[] { "张三", "0001" }, new object[] { "李四", "0002" });
+            var noArea = Plot("D2", "李四", "0002", 0, 1, "沟");
+            noArea[22] = null;
+            string cbdk = Harness.Book(folder, "cbdk.xls", new object[] { "地块编码" }, Plot("D1", "张三", "0001", 1, 1, "路"), noArea);
+            string dcgs = Harness.Book(folder, "dcgs.xls", new object[] { "表" }, new object[] { "" }, new object[] { "" }, new object[] { "姓名" });
+            var form = new Form2();
+            Harness.Choose(form, "nhjcxxb", "textBox_nhjcxxb", nhjc);
+            Harness.Choose(form, "cbdkxxb", "textBox_cbdkxxb", cbdk);
+            Harness.Choose(form, "dcmdgsb", "textBox_dcmdgsb", dcgs);
+
+            Assert.Equal(new[] { "！！将 合同面积 列数值复制至 承包二轮合同面积 列，并将空值填写为 0.00，同时将 确认面积（亩） 复制至 合同面积 列！！", "调查摸底公示表自动填写完成！" },
+                Harness.Click(form, "button_start_Click"));
+
+            ISheet sheet = Harness.Sheet(dcgs);
+            Assert.Equal(new[] { "张三", "合计：\n1块\n1.00亩", "D1", "李四", null }, new[] { "A5", "C5", "F5", "A6", "F6" }.Select(sheet.Text));
+        }
+
         private static object[] Plot(string code, string name, string household, double contractArea, double area, string side)
         {
             var row = new object[23];
@@ -81,18 +101,15 @@ namespace 土地确权信息处理解决方案.Tests
             string nhjc = Harness.Book(folder, "nhjc.xlsx", new object[] { "编码" }, new object[] { "0001" });
             byte[] before = File.ReadAllBytes(nhjc);
             var form = new Form3();
-            foreach (string box in new[] { "txt_Nhjcxxb", "txt_Jtcyxxb", "txt_Cbdkxxb" })
-                Harness.Choose(form, box == "txt_Nhjcxxb" ? "nhjcxxb" : box == "txt_Jtcyxxb" ? "jtcyxxb" : "cbdkxxb", box, nhjc);
+            Harness.Choose(form, "nhjcxxb", "txt_Nhjcxxb", nhjc);
+            Harness.Choose(form, "jtcyxxb", "txt_Jtcyxxb", nhjc);
             var code = Harness.Get<System.Windows.Forms.TextBox>(form, "txt_FBFBM");
 
-            var messages = new[] { "", "4117291020001", "41172910400001" }.SelectMany(text =>
+            var messages = new[] { "", "4117291020001", "41172910400001", "41172910200001" }.SelectMany(text =>
             {
                 code.Text = text;
                 return Harness.Click(form, "button_startAddFBFBM_Click");
-            }).ToList();
-            code.Text = "41172910200001";
-            Harness.Get<System.Windows.Forms.TextBox>(form, "txt_Jtcyxxb").Text = " ";
-            messages.AddRange(Harness.Click(form, "button_startAddFBFBM_Click"));
+            });
 
             Assert.Equal(new[] { "发包方编码未填写", "14位发包方编码填写有误", "14位发包方编码填写有误", "农户基础信息表、家庭成员信息表或承包地块信息表未选择完整" }, messages);
             Assert.Equal(before, File.ReadAllBytes(nhjc));

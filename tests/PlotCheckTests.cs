@@ -14,13 +14,13 @@ namespace 土地确权信息处理解决方案.Tests
     {
         private readonly string folder = Harness.NewFolder();
 
-        private static Feature Parcel(string code, string name, double area)
+        private static Feature Parcel(string code, string name, double area, string remark)
         {
             var square = new GeometryFactory().CreatePolygon(new[] { new Coordinate(0, 0), new Coordinate(0, 1), new Coordinate(1, 1), new Coordinate(0, 0) });
             return new Feature(square, new AttributesTable
             {
                 { "DKBM", code }, { "DKMC", name }, { "QLR", "张三" }, { "SCMJ", area }, { "SCMJM", 1.5 },
-                { "DKDZ", "路" }, { "DKNZ", "沟" }, { "DKXZ", "河" }, { "DKBZ", "林" }, { "DLDJ", "一等" }, { "DKBZXX", "" },
+                { "DKDZ", "路" }, { "DKNZ", "沟" }, { "DKXZ", "河" }, { "DKBZ", "林" }, { "DLDJ", "一等" }, { "DKBZXX", remark },
             });
         }
 
@@ -28,7 +28,7 @@ namespace 土地确权信息处理解决方案.Tests
         public void DifferencesAreMarkedAndExtraMapParcelsListed()
         {
             string shp = Path.Combine(folder, "dkt.shp");
-            Shapefile.WriteAllFeatures(new[] { Parcel("P1", "东地", 1.23), Parcel("P9", "西地", 2) }, shp);
+            Shapefile.WriteAllFeatures(new[] { Parcel("P1", "东地", 1.23, "水浇地"), Parcel("P9", "西地", 2, "") }, shp);
             var row = new object[22];
             row[0] = "P1"; row[1] = "南地"; row[4] = "张三"; row[6] = "路"; row[7] = "沟"; row[8] = "河"; row[9] = "林";
             row[15] = "一等"; row[20] = 1.25; row[21] = 1.5;
@@ -39,11 +39,12 @@ namespace 土地确权信息处理解决方案.Tests
             Harness.Set(form, "dktName", "dkt.shp");
             Harness.Set(form, "dkbPath", table);
 
-            Assert.Equal(new[] { "检查已完成，共有 2 处不一致，请查看地块信息表核实！" }, Harness.Click(form, "button_StartProcess_Click"));
+            Assert.Equal(new[] { "检查已完成，共有 3 处不一致，请查看地块信息表核实！" }, Harness.Click(form, "button_StartProcess_Click"));
 
             ISheet sheet = Harness.Sheet(table);
             Assert.Equal(new[] { true, true, true, false, false, true }, new[] { "A2", "B2", "U2", "E2", "V2", "A5" }.Select(a => sheet.Font(a).IsBold));
-            Assert.Equal(new[] { HSSFColor.Red.Index, HSSFColor.Red.Index, HSSFColor.Red.Index }, new[] { "B2", "U2", "A5" }.Select(a => sheet.Font(a).Color));
+            Assert.Equal(new[] { HSSFColor.Red.Index, HSSFColor.Red.Index, HSSFColor.Red.Index, HSSFColor.Red.Index }, new[] { "B2", "U2", "S2", "A5" }.Select(a => sheet.Font(a).Color));
+            Assert.Equal(HSSFColor.Yellow.Index, sheet.Cell("S2").CellStyle.FillForegroundColor);
             Assert.False(sheet.Font("A3").IsBold);
             Assert.Equal("图中多出DKBM：P9", sheet.Text("A5"));
             Assert.Null(sheet.Text("A4"));
