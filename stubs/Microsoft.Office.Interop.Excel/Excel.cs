@@ -175,7 +175,6 @@ namespace Microsoft.Office.Interop.Excel
                 {
                     if (value == null) cell.SetBlank();
                     else if (value is string text) cell.SetCellValue(text);
-                    else if (value is bool flag) cell.SetCellValue(flag);
                     else cell.SetCellValue(Convert.ToDouble(value));
                 }
             }
