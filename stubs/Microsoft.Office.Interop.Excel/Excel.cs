@@ -82,15 +82,13 @@ namespace Microsoft.Office.Interop.Excel
 
         public Range Cells { get { return new CellRange(sheet, 0, 0, sheet.Workbook.SpreadsheetVersion.LastRowIndex, sheet.Workbook.SpreadsheetVersion.LastColumnIndex); } }
 
-        /// <summary>From the first used row to the last; an empty sheet uses A1 alone, as in Excel.</summary>
+        /// <summary>The rows from the first used row to the last; an empty sheet uses row 1 alone, as in Excel.</summary>
         public Range UsedRange
         {
             get
             {
-                int first = sheet.PhysicalNumberOfRows == 0 ? 0 : sheet.FirstRowNum, last = Math.Max(first, sheet.LastRowNum), lastColumn = 0;
-                for (int row = first; row <= last; row++)
-                    lastColumn = Math.Max(lastColumn, (sheet.GetRow(row)?.LastCellNum ?? 0) - 1);
-                return new CellRange(sheet, first, 0, last, lastColumn);
+                int first = sheet.PhysicalNumberOfRows == 0 ? 0 : sheet.FirstRowNum;
+                return new CellRange(sheet, first, 0, Math.Max(first, sheet.LastRowNum), sheet.Workbook.SpreadsheetVersion.LastColumnIndex);
             }
         }
     }
