@@ -99,7 +99,7 @@ namespace 土地确权信息处理解决方案
         private void clearAllContent()
         {
             //清空之前的数据
-            wsDcgs.Cells.Range["A5", "L" + wsDcgs.UsedRange.Rows.Count].Value2 = null;
+            wsDcgs.Cells.Range["A5", "M" + wsDcgs.UsedRange.Rows.Count].Value2 = null;
             wbDcxxgsb.Save();
         }
 
@@ -192,6 +192,9 @@ namespace 土地确权信息处理解决方案
                             // "0.00亩".
                             wsDcgs.Cells[tmpIndexXd, 3] = "合计：\n" + dkCount + "块\n" + Convert.ToDouble(zhdMj).ToString("0.00") + "亩";
                             wsDcgs.Cells[tmpIndexXd, 4] = "合计：\n" + dkCount + "块\n" + Convert.ToDouble(jcMj).ToString("0.00") + "亩";
+                            // Such a household keeps its own row, so the next one starts below it.
+                            if (dkCount == 0)
+                                indexXd++;
                             wbDcxxgsb.Save();
                             break;
                         }
@@ -220,11 +223,15 @@ namespace 土地确权信息处理解决方案
             {
                 int start = rownums[i];
                 int end;
-                // The last block runs to the end of the used range. For example, names in rows 5,
-                // 8 and 9 with 10 used rows give blocks 5–7, 8 and 9–10.
+                // The last block runs to its last plot row, the last one with a contract area in
+                // column G, so emptied rows left below it by a longer earlier run stay out. For
+                // example, names in rows 5, 8 and 9 with areas down to row 10 give blocks 5–7, 8
+                // and 9–10.
                 if (i == sum - 1)
                 {
                     end = usedRowCount;
+                    while (end > start && wsDcgs.Range["G" + end].Value == null)
+                        end--;
                 }
                 else
                 {

@@ -15,15 +15,17 @@ namespace 土地确权信息处理解决方案.Tests
             string nhjc = Harness.Book(folder, "nhjc.xls",
                 new object[] { "姓名", "承包方编码" },
                 new object[] { "张三", "0001" },
+                new object[] { "王五", "0003" },
                 new object[] { "李四", "0002" });
             string cbdk = Harness.Book(folder, "cbdk.xlsx",
                 new object[] { "地块编码" },
                 Plot("D1", "张三", "0001", 1.2, 1.25, "路"),
                 Plot("D2", "李四", "0002", 2, 2.5, "沟"),
                 Plot("D3", "张三", "0001", 0.8, 0.75, "河"));
+            var old = new object[13];
+            old[0] = "旧数据"; old[12] = "旧证号";
             string dcgs = Harness.Book(folder, "dcgs.xlsx",
-                new object[] { "调查信息公示表" }, new object[] { "" }, new object[] { "" }, new object[] { "姓名" },
-                new object[] { "旧数据" }, new object[] { "旧数据" }, new object[] { "旧数据" });
+                new object[] { "调查信息公示表" }, new object[] { "" }, new object[] { "" }, new object[] { "姓名" }, old, old, old, old, old);
             var form = new Form2();
             Harness.Choose(form, "nhjcxxb", "textBox_nhjcxxb", nhjc);
             Harness.Choose(form, "cbdkxxb", "textBox_cbdkxxb", cbdk);
@@ -36,10 +38,12 @@ namespace 土地确权信息处理解决方案.Tests
                 Enumerable.Range(0, 13).Select(c => sheet.GetRow(4).GetCell(c).StringCellValue));
             Assert.Equal(new[] { "D3", "0.80", "0.75" }, new[] { "F6", "G6", "H6" }.Select(sheet.Text));
             Assert.Null(sheet.Text("A6"));
-            Assert.Equal(new[] { "李四", "合计：\n1块\n2.50亩", "D2", "2.00", "2.50" }, new[] { "A7", "D7", "F7", "G7", "H7" }.Select(sheet.Text));
+            Assert.Equal(new[] { "王五", "0003", "合计：\n0块\n0.00亩", null }, new[] { "A7", "B7", "C7", "F7" }.Select(sheet.Text));
+            Assert.Equal(new[] { "李四", "合计：\n1块\n2.50亩", "D2", "2.00", "2.50" }, new[] { "A8", "D8", "F8", "G8", "H8" }.Select(sheet.Text));
+            Assert.Equal(new string[] { null, null }, new[] { "A9", "M9" }.Select(sheet.Text));
             Assert.Equal(new[] { "A5:A6", "B5:B6", "C5:C6", "D5:D6" }, sheet.MergedRegions.Select(r => r.FormatAsString()));
             Assert.Equal(HorizontalAlignment.Center, sheet.Cell("C5").CellStyle.Alignment);
-            Assert.Equal(40, sheet.GetRow(6).HeightInPoints);
+            Assert.Equal(new[] { 40f, 40f }, new[] { 6, 7 }.Select(r => sheet.GetRow(r).HeightInPoints));
         }
 
         [Fact]
