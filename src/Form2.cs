@@ -80,11 +80,18 @@ namespace 土地确权信息处理解决方案
             {
                 // Clearing, filling and merging run in this order: merging finds household blocks
                 // by the names in column A, so it must come after the fill.
+                // Excel is released even when a step fails.
                 InitExcel();
-                clearAllContent();
-                FillDcmdgsb();
-                mergeCellsAndCenter();
-                Release();
+                try
+                {
+                    clearAllContent();
+                    FillDcmdgsb();
+                    mergeCellsAndCenter();
+                }
+                finally
+                {
+                    Release();
+                }
                 MessageBox.Show("调查摸底公示表自动填写完成！", "提示", MessageBoxButtons.OK);
                 this.Close();
             }

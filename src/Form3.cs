@@ -78,13 +78,19 @@ namespace 土地确权信息处理解决方案
                     }
                     else
                     {
-                        // Excel has to be opened before the three passes, and released only after
-                        // all three have saved.
+                        // Excel has to be opened before the three passes, and released after all
+                        // three have saved or one of them has failed.
                         InitExcel();
-                        processNhjcxxb();
-                        processJtcyxxb();
-                        processCbdkxxb();
-                        Release();
+                        try
+                        {
+                            processNhjcxxb();
+                            processJtcyxxb();
+                            processCbdkxxb();
+                        }
+                        finally
+                        {
+                            Release();
+                        }
 
                         MessageBox.Show("14位发包方编码添加完毕", "提醒", MessageBoxButtons.OK);
                         this.Close();

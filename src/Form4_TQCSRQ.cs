@@ -140,8 +140,14 @@ namespace 土地确权信息处理解决方案
                 // Excel must be opened before filling and released after, even though only the
                 // message follows.
                 InitExcel();
-                fillCSRQ();
-                Release();
+                try
+                {
+                    fillCSRQ();
+                }
+                finally
+                {
+                    Release();
+                }
                 MessageBox.Show("出生日期填写完毕", "提醒", MessageBoxButtons.OK);
                 this.Close();
             }

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using NPOI.SS.UserModel;
 using Xunit;
 
@@ -64,6 +65,21 @@ namespace 土地确权信息处理解决方案.Tests
 
             ISheet sheet = Harness.Sheet(dcgs);
             Assert.Equal(new[] { "张三", "合计：\n1块\n1.00亩", "D1", "李四", null }, new[] { "A5", "C5", "F5", "A6", "F6" }.Select(sheet.Text));
+        }
+
+        [Fact]
+        public void AFillThatFailsStillClosesExcel()
+        {
+            string nhjc = Harness.Book(folder, "nhjc.xlsx", new object[] { "姓名" }, new object[] { "张三", 1 });
+            string cbdk = Harness.Book(folder, "cbdk.xlsx", new object[] { "地块编码" });
+            string dcgs = Harness.Book(folder, "dcgs.xlsx", new object[] { "表" }, new object[] { "" }, new object[] { "" }, new object[] { "姓名" });
+            var form = new Form2();
+            Harness.Choose(form, "nhjcxxb", "textBox_nhjcxxb", nhjc);
+            Harness.Choose(form, "cbdkxxb", "textBox_cbdkxxb", cbdk);
+            Harness.Choose(form, "dcmdgsb", "textBox_dcmdgsb", dcgs);
+
+            Assert.Throws<TargetInvocationException>(() => Harness.Click(form, "button_start_Click"));
+            Assert.Null(Harness.Get<object>(form, "app"));
         }
 
         private static object[] Plot(string code, string name, string household, double contractArea, double area, string side)
