@@ -70,8 +70,8 @@ namespace 土地确权信息处理解决方案
 
         private void button_Cancel_Click(object sender, EventArgs e)
         {
-            MessageBox.Show("确定取消吗？", "提示", MessageBoxButtons.OK);
-            this.Close();
+            if (MessageBox.Show("确定取消吗？", "提示", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                this.Close();
         }
 
         private void button_StartProcess_Click(object sender, EventArgs e)
@@ -136,7 +136,7 @@ namespace 土地确权信息处理解决方案
                         {
                         
                                 // An empty cell comes back null and is skipped.
-                                string dkbm_cbdkxxb = wsCbdk.Range["A" + i, System.Type.Missing].Value;
+                                string dkbm_cbdkxxb = wsCbdk.Range["A" + i, System.Type.Missing].Value?.ToString();
                                 if (dkbm_cbdkxxb == null)
                                 {
                                     continue;
@@ -149,41 +149,42 @@ namespace 土地确权信息处理解决方案
                                     // unbolded has no parcel in the map.
                                     wsCbdk.Cells.Range["A" + i, System.Type.Missing].Font.Bold = true;
 
-                                    string dkmc_cbdkxxb = wsCbdk.Range["B" + i, System.Type.Missing].Value;
+                                    string dkmc_cbdkxxb = wsCbdk.Range["B" + i, System.Type.Missing].Value?.ToString();
                                     string dkmc_dkt = featureDKT.get_Value(dkmcIndex).ToString().Trim();
 
-                                    string qlr_cbdkxxb = wsCbdk.Range["E" + i, System.Type.Missing].Value;
+                                    string qlr_cbdkxxb = wsCbdk.Range["E" + i, System.Type.Missing].Value?.ToString();
                                     string qlr_dkt = featureDKT.get_Value(qlrIndex).ToString().Trim();
 
                                     // Both area columns are compared with a tolerance of 0.01. For
                                     // example, 1.234 against 1.24 differs by 0.006 and passes, while
-                                    // 1.23 against 1.25 differs by 0.02 and is flagged.
-                                    double scmj_cbdkxxb = wsCbdk.Range["U" + i, System.Type.Missing].Value;
+                                    // 1.23 against 1.25 differs by 0.02 and is flagged. An empty area
+                                    // cell counts as 0.
+                                    double scmj_cbdkxxb = Convert.ToDouble((object)wsCbdk.Range["U" + i, System.Type.Missing].Value);
                                     double scmj_dkt = double.Parse(featureDKT.get_Value(scmjIndex).ToString().Trim());
 
-                                    double scmjm_cbdkxxb = wsCbdk.Range["V" + i, System.Type.Missing].Value;
+                                    double scmjm_cbdkxxb = Convert.ToDouble((object)wsCbdk.Range["V" + i, System.Type.Missing].Value);
                                     double scmjm_dkt = double.Parse(featureDKT.get_Value(scmjmIndex).ToString().Trim());
 
-                                    string dkdz_cbdkxxb = wsCbdk.Range["G" + i, System.Type.Missing].Value;
+                                    string dkdz_cbdkxxb = wsCbdk.Range["G" + i, System.Type.Missing].Value?.ToString();
                                     string dkdz_dkt = featureDKT.get_Value(dkdzIndex).ToString().Trim();
 
-                                    string dknz_cbdkxxb = wsCbdk.Range["H" + i, System.Type.Missing].Value;
+                                    string dknz_cbdkxxb = wsCbdk.Range["H" + i, System.Type.Missing].Value?.ToString();
                                     string dknz_dkt = featureDKT.get_Value(dknzIndex).ToString().Trim();
 
-                                    string dkxz_cbdkxxb = wsCbdk.Range["I" + i, System.Type.Missing].Value;
+                                    string dkxz_cbdkxxb = wsCbdk.Range["I" + i, System.Type.Missing].Value?.ToString();
                                     string dkxz_dkt = featureDKT.get_Value(dkxzIndex).ToString().Trim();
 
-                                    string dkbz_cbdkxxb = wsCbdk.Range["J" + i, System.Type.Missing].Value;
+                                    string dkbz_cbdkxxb = wsCbdk.Range["J" + i, System.Type.Missing].Value?.ToString();
                                     string dkbz_dkt = featureDKT.get_Value(dkbzIndex).ToString().Trim();
 
-                                    string dldj_cbdkxxb = wsCbdk.Range["P" + i, System.Type.Missing].Value;
+                                    string dldj_cbdkxxb = wsCbdk.Range["P" + i, System.Type.Missing].Value?.ToString();
                                     string dldj_dkt = featureDKT.get_Value(dldjIndex).ToString().Trim();
 
-                                    string dkbzxx_cbdkxxb = wsCbdk.Range["S" + i, System.Type.Missing].Value;
+                                    string dkbzxx_cbdkxxb = wsCbdk.Range["S" + i, System.Type.Missing].Value?.ToString();
                                     string dkbzxx_dkt = featureDKT.get_Value(dkbzxxIndex).ToString().Trim();
 
-                                    // Map values are trimmed but sheet values are compared as stored,
-                                    // so the comparison is exact and case-sensitive.
+                                    // Map values are trimmed but sheet values are compared as stored (a
+                                    // number as its text), so the comparison is exact and case-sensitive.
                                     if (!isEqual(dkmc_cbdkxxb, dkmc_dkt))
                                     {
                                         // err counts differing cells, not parcels, so one parcel can
