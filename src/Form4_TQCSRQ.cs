@@ -182,7 +182,6 @@ namespace 土地确权信息处理解决方案
                 {
                     string y = n.Substring(6, 4);
                     string m = "";
-                    string m1 = n.Substring(10, 1);
                     if (n.Substring(10, 1).Equals("0"))
                         m = n.Substring(11, 1);
                     else
