@@ -174,8 +174,8 @@ namespace 土地确权信息处理解决方案
 
                                 wsDcgs.Cells[indexXd, 5] = cbfName;
                                 wsDcgs.Cells[indexXd, 6] = cbdkbm;
-                                wsDcgs.Cells[indexXd, 7] = Convert.ToDouble(zhtmj).ToString("0.00");
-                                wsDcgs.Cells[indexXd, 8] = Convert.ToDouble(jcmj).ToString("0.00"); ;
+                                wsDcgs.Cells[indexXd, 7] = zhtmj.ToString("0.00");
+                                wsDcgs.Cells[indexXd, 8] = jcmj.ToString("0.00");
                                 wsDcgs.Cells[indexXd, 9] = landEast;
                                 wsDcgs.Cells[indexXd, 10] = landWest;
                                 wsDcgs.Cells[indexXd, 11] = landSount;
@@ -197,8 +197,8 @@ namespace 土地确权信息处理解决方案
                             // For example, three plots with contract areas 1.2, 0.8 and 2.0 give
                             // "合计：\n3块\n4.00亩" here. A household with no plots gets "0块" and
                             // "0.00亩".
-                            wsDcgs.Cells[tmpIndexXd, 3] = "合计：\n" + dkCount + "块\n" + Convert.ToDouble(zhdMj).ToString("0.00") + "亩";
-                            wsDcgs.Cells[tmpIndexXd, 4] = "合计：\n" + dkCount + "块\n" + Convert.ToDouble(jcMj).ToString("0.00") + "亩";
+                            wsDcgs.Cells[tmpIndexXd, 3] = "合计：\n" + dkCount + "块\n" + zhdMj.ToString("0.00") + "亩";
+                            wsDcgs.Cells[tmpIndexXd, 4] = "合计：\n" + dkCount + "块\n" + jcMj.ToString("0.00") + "亩";
                             // Such a household keeps its own row, so the next one starts below it.
                             if (dkCount == 0)
                                 indexXd++;
