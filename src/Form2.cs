@@ -165,7 +165,7 @@ namespace 土地确权信息处理解决方案
                                 //获取东至、西至、南至、北至信息
                                 string landEast = wsCbdk.Range["G" + dkIndex].Value;
                                 string landWest = wsCbdk.Range["H" + dkIndex].Value;
-                                string landSount = wsCbdk.Range["I" + dkIndex].Value;
+                                string landSouth = wsCbdk.Range["I" + dkIndex].Value;
                                 string landNorth = wsCbdk.Range["J" + dkIndex].Value;
                                 string cbbzh = "";
                                 //如果已填写证号
@@ -178,7 +178,7 @@ namespace 土地确权信息处理解决方案
                                 wsDcgs.Cells[indexXd, 8] = jcmj.ToString("0.00");
                                 wsDcgs.Cells[indexXd, 9] = landEast;
                                 wsDcgs.Cells[indexXd, 10] = landWest;
-                                wsDcgs.Cells[indexXd, 11] = landSount;
+                                wsDcgs.Cells[indexXd, 11] = landSouth;
                                 wsDcgs.Cells[indexXd, 12] = landNorth;
                                 wsDcgs.Cells[indexXd, 13] = cbbzh;
                                 wbDcxxgsb.Save();
@@ -284,11 +284,11 @@ namespace 土地确权信息处理解决方案
             }
         }
 
-        private bool isEqual(string cbfxm, string cbfxmDk) //农户基础信息表身份证号和地块农户承包方编码
+        private bool isEqual(string cardNumber, string cardNumberDk) //农户基础信息表身份证号和地块农户承包方编码
         {
-            if (cbfxm != null)
+            if (cardNumber != null)
             {
-                if (cbfxm.Equals(cbfxmDk))
+                if (cardNumber.Equals(cardNumberDk))
                     return true;
                 else
                     return false;
