@@ -124,8 +124,9 @@ namespace 土地确权信息处理解决方案
                 double zhdMj = 0, jcMj = 0; //总合同面积 、调查面积
                 // First output row of this household, where the totals go once its plot scan ends.
                 int tmpIndexXd = indexXd;
-                // Columns A, B, E, B, A, G to J and S are read into strings, so they must hold
-                // text; a numeric cell there cannot be assigned to string.
+                // Columns A and B of the household sheet and B, A, E, G to J and S of the plot
+                // sheet are read into strings, so they must hold text; a numeric cell there cannot
+                // be assigned to string.
                 string nhName = wsNhjc.Range["A" + nhIndex].Value;
                 // A household with no name gets no output rows and no totals.
                 if (nhName != null)
